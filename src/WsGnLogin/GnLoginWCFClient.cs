@@ -1,6 +1,219 @@
 namespace Galnonor.Domain.ClientSetting.WsGnLogin {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_ApplyUpdates", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_ApplyUpdatesRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public string ProviderName;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object Delta;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public int MaxErrors;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=3)]
+        public object OwnerData;
+        
+        public AS_ApplyUpdatesRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_ApplyUpdatesResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_ApplyUpdatesResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object AS_ApplyUpdatesResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public int ErrorCount;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public object OwnerData;
+        
+        public AS_ApplyUpdatesResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_GetRecords", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_GetRecordsRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public string ProviderName;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public int Count;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public int Options;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=3)]
+        public string CommandText;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=4)]
+        public object[] Params;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=5)]
+        public object OwnerData;
+        
+        public AS_GetRecordsRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_GetRecordsResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_GetRecordsResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object AS_GetRecordsResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public int RecsOut;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public object[] Params;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=3)]
+        public object OwnerData;
+        
+        public AS_GetRecordsResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_GetParams", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_GetParamsRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public string ProviderName;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object OwnerData;
+        
+        public AS_GetParamsRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_GetParamsResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_GetParamsResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object AS_GetParamsResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object OwnerData;
+        
+        public AS_GetParamsResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_RowRequest", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_RowRequestRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public string ProviderName;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object Row;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public int RequestType;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=3)]
+        public object OwnerData;
+        
+        public AS_RowRequestRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_RowRequestResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_RowRequestResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object AS_RowRequestResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object OwnerData;
+        
+        public AS_RowRequestResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_Execute", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_ExecuteRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public string ProviderName;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public string CommandText;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=2)]
+        public object Params;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=3)]
+        public object OwnerData;
+        
+        public AS_ExecuteRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AS_ExecuteResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class AS_ExecuteResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object Params;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=1)]
+        public object OwnerData;
+        
+        public AS_ExecuteResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ProgramLogin", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class ProgramLoginRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object[] pDataIN;
+        
+        public ProgramLoginRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetUserFromDataBase", WrapperNamespace="http://kactus", IsWrapped=true)]
+    public partial class GetUserFromDataBaseRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://kactus", Order=0)]
+        public object[] pDataIN;
+        
+        public GetUserFromDataBaseRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="ProgramLoginResponse", WrapperNamespace="http://kactus", IsWrapped=true)]
     public partial class ProgramLoginResponse {
         
