@@ -162,10 +162,10 @@ namespace Galnonor.Domain.ClientSetting
         {
             if (MessageBox.Show("¿ Está seguro de realizar esta operación ?", "Parametrización", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
-                // The raw combo text is passed here, not the mapped pProducto, so for BPM this
-                // call receives "BPM".
+                // The mapped pProducto is passed, as Obtener does, so for BPM the rebuilt keys are
+                // filtered as "Seven".
                 configuracion.GuardarLlaves(txtRutaWebConfig.Text, btnGuardarLlaves, btnCancelarEdicionLlaves, btnEditarLlaves, gridResultadoBusquedaLlaves, gridResultado,
-                   styleLabel, styleTextBox, cbxProductoGlobal.Text, ref txtRutaXmlConfigInicial, ref txtRutaXmlConexiones, ref txtUrlServicio);
+                   styleLabel, styleTextBox, pProducto, ref txtRutaXmlConfigInicial, ref txtRutaXmlConexiones, ref txtUrlServicio);
             }
         }
 
@@ -295,9 +295,8 @@ namespace Galnonor.Domain.ClientSetting
                 configurations.Help = !string.IsNullOrEmpty(txtHelp.Text) ? txtHelp.Text.Trim() : "";
                 configurations.ServerGalnonor = !string.IsNullOrEmpty(txtServerGalnonor.Text) ? txtServerGalnonor.Text.Trim() : "";
                 configurations.ExecutionBat = !string.IsNullOrEmpty(txtExecutionBat.Text) ? txtExecutionBat.Text.Trim() : "";
-                // pProducto is set by the product combo, so "BPM" is stored unless Obtener was
-                // pressed on the Web Config tab.
-                configurations.Producto = pProducto;
+                // The combo text is stored, the name that ObtenerConfiguracionInicial reads it by.
+                configurations.Producto = cbxProductoGlobal.Text;
                 //LLAMADO A LA CAPA DE LOS METODOS PARA ACTUALIZAR O CREAR EL XML
                 configuracion.GuardarConfiguracionInicial(configurations, txtRutaXmlConfigInicial.Text);
                 CancelarEdicionConfigInicial();
@@ -750,9 +749,8 @@ namespace Galnonor.Domain.ClientSetting
             txtInitialCatalogCadenaConex.Text = string.Empty;
             txtAliasCadenaConex.Text = string.Empty;
             
-            // Both branches hide the configuration, connection and service tabs. The only
-            // difference is the Dominios tab, which stays hidden for SelfService and is shown for
-            // the other products.
+            // SelfService hides the configuration, connection, service and Dominios tabs; the
+            // other products show them.
             if (((ComboBoxItem)cbxProductoGlobal.SelectedItem).Content.ToString().ToLower() == "selfservice")
             {
                 TabConfigInicial.Visibility = Visibility.Hidden;
@@ -762,9 +760,9 @@ namespace Galnonor.Domain.ClientSetting
             }
             else
             {
-                TabConfigInicial.Visibility = Visibility.Hidden;
-                TabConexiones.Visibility = Visibility.Hidden;
-                TabLogin.Visibility = Visibility.Hidden;
+                TabConfigInicial.Visibility = Visibility.Visible;
+                TabConexiones.Visibility = Visibility.Visible;
+                TabLogin.Visibility = Visibility.Visible;
                 TabGalnonor.Visibility = Visibility.Visible;
             }
             // Here the raw item text is stored, so "BPM" stays "BPM". The mapping to "Seven"

@@ -712,6 +712,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 dominio.type = PDomain.Tipo;
                 dominio.autenticacion = PDomain.Auth;
                 dominio.atributoldap = PDomain.AtributoLdap;
+                dominio.version = PDomain.Version.ToString();
                 dominios.Add(dominio);
             }
             configuration.Save();
