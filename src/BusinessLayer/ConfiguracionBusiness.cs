@@ -303,12 +303,10 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                                 {
                                     foreach (var item2 in gridResultadoBusquedaLlaves.Children)
                                     {
-                                        // Controls are found by the prefix "txt" or "cbx" plus the
-                                        // key. Keys containing dots are named without the dots
-                                        // when the fields are built, so they do not match here.
-                                        // Empty inputs are never saved, so a value cannot be
-                                        // cleared.
-                                        if (item2 is TextBox && ((item2 as TextBox).Name == "txt" + key) && !string.IsNullOrEmpty((item2 as TextBox).Text)
+                                        // Controls are found by the key that they hold in their
+                                        // Tag, dots included. Empty inputs are never saved, so a
+                                        // value cannot be cleared.
+                                        if (item2 is TextBox && key.Equals((item2 as TextBox).Tag) && !string.IsNullOrEmpty((item2 as TextBox).Text)
                                             && !configuration.AppSettings.Settings[key].Value.Equals((item2 as TextBox).Text.Trim()))
                                         {
                                             configuration.AppSettings.Settings[key].Value = (item2 as TextBox).Text.Trim();
@@ -316,7 +314,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                                             // not once at the end.
                                             configuration.Save();
                                         }
-                                        if (item2 is ComboBox && ((item2 as ComboBox).Name == "cbx" + key) && !string.IsNullOrEmpty((item2 as ComboBox).Text)
+                                        if (item2 is ComboBox && key.Equals((item2 as ComboBox).Tag) && !string.IsNullOrEmpty((item2 as ComboBox).Text)
                                              && !configuration.AppSettings.Settings[key].Value.Equals((item2 as ComboBox).Text.Trim()))
                                         {
                                             configuration.AppSettings.Settings[key].Value = (item2 as ComboBox).Text.Trim();
@@ -363,10 +361,11 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
 
                 // The backup name is built from the lowercased path. For C:\App\Web.config at
                 // 14:30:05 on a given day the copy is c:\app\web.20240101143005 with no extension
-                // (date only as an example). Two saves in the same second would collide on this
-                // name and File.Copy would throw.
+                // (date only as an example). A second save in the same second keeps the first
+                // backup of that second.
                 string original = ruta.ToLower().Replace(NombreArchivo.ToLower(), string.Format("{0}.{1}", NombreArchivoSinExtension, DateTime.Now.ToString("yyyyMMddHHmmss")));
-                File.Copy(ruta, original);
+                if (!File.Exists(original))
+                    File.Copy(ruta, original);
                 File.Delete(ruta);
             }
             // This step always needs the temp copy to exist. The original is replaced by it and
@@ -420,6 +419,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 pUrlKgnLogin.Text = string.Empty;
                 if ((object)gridResultadoBusquedaLlaves.Children != null && gridResultadoBusquedaLlaves.Children.Count > 0)
                     gridResultadoBusquedaLlaves.Children.Clear();
+                gridResultadoBusquedaLlaves.RowDefinitions.Clear();
                 if (!IsValidoGenerarCampos(ruta, gridResultadoBusquedaLlaves, gridResultado))
                     return;
 
@@ -511,13 +511,13 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                         resultado = response.FirstOrDefault(n => n.Name == item);
                         // Only the first two parts of a dotted key make up the control name; for
                         // example, "a.b.c" becomes "ab". Two keys can therefore end up with the
-                        // same control name.
+                        // same control name, so each input keeps its key in its Tag.
                         var valor = item.Split('.');
                         string nameControl = valor.Length == 1 ? item : valor[0] + valor[1];
 
-                        Label lbField = new Label() { Name = "lb" + nameControl, Content = resultado == null ? nameControl : resultado.Caption, Style = styleLabel, };
-                        TextBox txtField = new TextBox();
-                        ComboBox cbxField = new ComboBox();
+                        Label lbField = new Label() { Name = "lb" + nameControl, Content = resultado == null ? item : resultado.Caption, Style = styleLabel, };
+                        TextBox txtField = new TextBox() { Tag = item };
+                        ComboBox cbxField = new ComboBox() { Tag = item };
 
                         // Keys with no metadata and keys whose Control is "EDIT" get a text box.
                         // All other keys get a combo box filled from the Values list, split on
@@ -619,15 +619,15 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         }
 
         /// <summary>
-        /// Checks only the character just typed against the key's pattern. The "txt" prefix is
-        /// removed to find the metadata, so this matches only keys with no dots in their name.
+        /// Checks only the character just typed against the key's pattern. The metadata is found
+        /// by the key that the box holds in its Tag.
         /// </summary>
         protected void validateregex(object sender, RoutedEventArgs e)
         {
             List<MetaWeb> response = ObtenerNombreKey();
-            string CampoName = (sender as TextBox).Name;
+            string CampoName = (sender as TextBox).Tag + "";
 
-            MetaWeb resultado = response.FirstOrDefault(n => n.Name == CampoName.Substring(3, CampoName.Length - 3));
+            MetaWeb resultado = response.FirstOrDefault(n => n.Name == CampoName);
             string cValue = (sender as TextBox).Text;
 
             if (!string.IsNullOrEmpty(cValue) && !Regex.IsMatch(cValue[cValue.Length - 1].ToString(), resultado.RegExp))
@@ -858,6 +858,8 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         public void ProbarConexion(Conexion conexion)
         {
             string cs = "";
+            string password = conexion.Password;
+            bool isConectado = false;
             string provider = conexion.DriverId;
             // Any DriverId other than exactly "System.Data.SqlClient" is tried as Oracle,
             // including a null or empty one.
@@ -872,21 +874,22 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             }
 
             // With "S" the stored password is unpacked before use, with "SQL" or "ORA" chosen by
-            // whether DriverId is exactly System.Data.SqlClient. The object passed in is changed
-            // in place.
+            // whether DriverId is exactly System.Data.SqlClient. The connection passed in keeps
+            // its stored password.
             if (FuncionesEstaticas.ENCRIPTA == "S")
             {
                 Comun kactusComun = new Comun();
-                conexion.Password = kactusComun.DesempaquetarClaveProgramasKactus(conexion.Password, true, conexion.DriverId == "System.Data.SqlClient" ? "SQL" : "ORA");
+                password = kactusComun.DesempaquetarClaveProgramasKactus(conexion.Password, true, conexion.DriverId == "System.Data.SqlClient" ? "SQL" : "ORA");
             }
             
             if (!isOracle)
             {
-                cs = "data source = " + conexion.Server + "; initial catalog = " + conexion.DataBase + "; user id = " + conexion.Usuario + "; password = " + conexion.Password + ";";
+                cs = new SqlConnectionStringBuilder { DataSource = conexion.Server, InitialCatalog = conexion.DataBase, UserID = conexion.Usuario, Password = password }.ConnectionString;
                 SqlConnection cnn = new SqlConnection(cs);
                 try
                 {
                     cnn.Open();
+                    isConectado = true;
                     MessageBox.Show("La conexión es correcta.", "Parametrización", MessageBoxButton.OK, MessageBoxImage.Information);
                 }
                 catch (SqlException ex)
@@ -903,11 +906,12 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             {
                 // Oracle connections have no catalog; the server value is used as the data source
                 // by itself.
-                cs = "data source = " + conexion.Server + "; user id = " + conexion.Usuario + "; password = " + conexion.Password + ";";
+                cs = new OracleConnectionStringBuilder { DataSource = conexion.Server, UserID = conexion.Usuario, Password = password }.ConnectionString;
                 OracleConnection cnn = new OracleConnection(cs);
                 try
                 {
                     cnn.Open();
+                    isConectado = true;
                     MessageBox.Show("La conexión es correcta.", "Parametrización", MessageBoxButton.OK, MessageBoxImage.Information);
                     
                 }
@@ -923,9 +927,8 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             }
 
             // The "extendido" test is the one that sets ENCRIPTA, which every other alias needs
-            // first. It is set from the last connection string built here, even when the open
-            // attempt above failed.
-            if (conexion.Alias.ToLower() == "extendido")
+            // first. It is set only when the connection above opened.
+            if (isConectado && conexion.Alias.ToLower() == "extendido")
                 FuncionesEstaticas.ENCRIPTA = this.IsEncriptaContrasena(cs, provider) ? "S" : "N";
         }
 
