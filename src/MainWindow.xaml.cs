@@ -38,6 +38,9 @@ namespace Galnonor.Domain.ClientSetting
         private DispatcherTimer timer;
         private Thread hiloProbarServicioKactus;
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public MainWindow()
         {
             InitializeComponent();
@@ -111,7 +114,11 @@ namespace Galnonor.Domain.ClientSetting
             // The product name is used directly as the resource key. A product with no bitmap
             // resource of that name gives null here, and GetHbitmap then throws.
             System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject(pProducto);
-            imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(bitMap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bitMap.GetHbitmap();
+            imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            // The source holds its own copy: the GDI handle and the bitmap are released here.
+            DeleteObject(hBitmap);
+            bitMap.Dispose();
             if (argsPrincipales.TryGetValue("-WebConfig", out value))
             {
                 pWebConfig = value;
@@ -313,8 +320,9 @@ namespace Galnonor.Domain.ClientSetting
             btnEditarConfigInicial.Visibility = Visibility.Visible;
             btnGuardarConfigInicial.Visibility = Visibility.Collapsed;
             btnCancelarConfigInicial.Visibility = Visibility.Collapsed;
-            // When a configuration is found, the reload below disables these fields again.
-            HabilitarInhabilitarCampos(gridDefCamposConfigInicial, true);
+            // The fields go back to read-only, whether or not the reload below finds a
+            // configuration.
+            HabilitarInhabilitarCampos(gridDefCamposConfigInicial, false);
             ObtenerConfiguracionInicial(txtRutaXmlConfigInicial.Text, cbxProductoGlobal.Text);
         }
         #endregion
@@ -535,13 +543,12 @@ namespace Galnonor.Domain.ClientSetting
                 txtPasswordCadenaConex.Password = conexion.Password;
                 // Any driver other than the Oracle client is shown as SQL in the service tab.
                 cbxMotorCadenaConex.Text = conexion.DriverId == "System.Data.OracleClient" ? "ORA" : "SQL";
+                // The counter is started before the thread, which stops that same counter when the
+                // test ends. Its label first appears on the first tick, one second later.
+                DispatcherTimer contador = GenerarContadorTiempo(lbLoading);
                 //LLAMADO A LA PRUEBA DE LAS CONEXIONES
-                Thread threadConexion = new Thread(new ParameterizedThreadStart(ProbarConexion));
-                threadConexion.Start(conexion);
-
-                // The counter is started after the thread. Its label first appears on the first
-                // tick, one second later.
-                GenerarContadorTiempo(lbLoading);
+                Thread threadConexion = new Thread(() => ProbarConexion(conexion, contador));
+                threadConexion.Start();
                 dataGridConexiones.SelectedItem = null;
             }
             else
@@ -554,10 +561,10 @@ namespace Galnonor.Domain.ClientSetting
         /// This runs on the worker thread. The label can only be changed through the Dispatcher, so
         /// hiding it is queued to the UI thread.
         /// </summary>
-        private void ProbarConexion(object conexion)
+        private void ProbarConexion(object conexion, DispatcherTimer contador)
         {
             configuracion.ProbarConexion((Conexion)conexion);
-            timer.Stop();
+            contador.Stop();
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate
             {//OCULTAR MENSAJE 
                 lbLoading.Visibility = Visibility.Collapsed;
@@ -567,14 +574,14 @@ namespace Galnonor.Domain.ClientSetting
         /// <summary>
         /// CONTADOR PARA EL TIEMPO DE RESPUESTA DE BD
         /// </summary>
-        private void GenerarContadorTiempo(Label label)
+        private DispatcherTimer GenerarContadorTiempo(Label label)
         {
             int minutos = 0;
             int segundos = 0;
 
             // This DispatcherTimer constructor starts the timer at once and ticks on the UI thread
-            // every second. Each call replaces the timer field, so only the most recent timer can
-            // be stopped through it.
+            // every second. Each call replaces the timer field and returns the new timer, which
+            // the test that started it stops.
             timer = new DispatcherTimer(
                     new TimeSpan(0, 0, 1),
                     DispatcherPriority.Normal,
@@ -594,6 +601,7 @@ namespace Galnonor.Domain.ClientSetting
                         label.Content = "Procesando, tiempo transcurrido " + minutos.ToString().PadLeft(2, '0') + ":" + segundos.ToString().PadLeft(2, '0');
 
                     }, Dispatcher);
+            return timer;
         }
         /// <summary>
         /// PROBAR LLAMADO A QRYKACTUS
@@ -623,11 +631,11 @@ namespace Galnonor.Domain.ClientSetting
             {
                 // The SQL Server string includes the initial catalog. The Oracle string below
                 // omits it, which is why isValidacionCamposGeneral never requires Initial Catalog.
-                cadenaConex = "data source = " + txtDataSourceCadenaConex.Text.Trim() + "; initial catalog = " + txtInitialCatalogCadenaConex.Text.Trim() + "; user id = " + txtUserIdCadenaConex.Text.Trim() + "; password = " + txtPasswordCadenaConex.Password.Trim() + ";";
+                cadenaConex = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = txtDataSourceCadenaConex.Text.Trim(), InitialCatalog = txtInitialCatalogCadenaConex.Text.Trim(), UserID = txtUserIdCadenaConex.Text.Trim(), Password = txtPasswordCadenaConex.Password.Trim() }.ConnectionString;
             }
             else
             {
-                cadenaConex = "Data Source=" + txtDataSourceCadenaConex.Text.Trim() + "; User Id=" + txtUserIdCadenaConex.Text.Trim() + "; Password=" + txtPasswordCadenaConex.Password.Trim() + ";";
+                cadenaConex = new System.Data.OracleClient.OracleConnectionStringBuilder { DataSource = txtDataSourceCadenaConex.Text.Trim(), UserID = txtUserIdCadenaConex.Text.Trim(), Password = txtPasswordCadenaConex.Password.Trim() }.ConnectionString;
             }
             PruebaServicio pruebaServicio = new PruebaServicio
             {
@@ -641,20 +649,19 @@ namespace Galnonor.Domain.ClientSetting
                 Provider = cbxMotorCadenaConex.Text == "ORA" ? "System.Data.OracleClient" : cbxMotorCadenaConex.Text == "SQL" ? "System.Data.SqlClient" : ""
             };
 
+            DispatcherTimer contador = GenerarContadorTiempo(lbLoadingPruebaServicio);
             //LLAMADO A LA PRUEBA LLAMADO QRYKACTUS
-            hiloProbarServicioKactus = new Thread(new ParameterizedThreadStart(ProbarServicioKactus));
-            hiloProbarServicioKactus.Start(pruebaServicio);
-
-            GenerarContadorTiempo(lbLoadingPruebaServicio);
+            hiloProbarServicioKactus = new Thread(() => ProbarServicioKactus(pruebaServicio, contador));
+            hiloProbarServicioKactus.Start();
         }
         /// <summary>
         /// This runs on the worker thread, like ProbarConexion, so the label is hidden through the
         /// Dispatcher.
         /// </summary>
-        private void ProbarServicioKactus(object pruebaServicio)
+        private void ProbarServicioKactus(object pruebaServicio, DispatcherTimer contador)
         {
             configuracion.ProbarServicioKactus((PruebaServicio)pruebaServicio);
-            timer.Stop();
+            contador.Stop();
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate
             {//OCULTAR MENSAJE 
                 lbLoadingPruebaServicio.Visibility = Visibility.Collapsed;
@@ -772,7 +779,11 @@ namespace Galnonor.Domain.ClientSetting
             // The bitmap is looked up by the item text, so every product in the combo box needs a
             // resource with the same name.
             System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject(pProducto);
-            imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(bitMap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bitMap.GetHbitmap();
+            imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            // The source holds its own copy: the GDI handle and the bitmap are released here.
+            DeleteObject(hBitmap);
+            bitMap.Dispose();
            
         }
         #endregion
@@ -874,11 +885,11 @@ namespace Galnonor.Domain.ClientSetting
             btnEditarDominios.Visibility = Visibility.Collapsed;
             btnGuardarDominios.Visibility = Visibility.Collapsed;
             btnEliminarDominios.Visibility = Visibility.Collapsed;
-            // Editar, Guardar and Eliminar are shown only when the loaded list has rows.
+            // Editar and Eliminar are shown only when the loaded list has rows; Guardar waits for
+            // Nuevo or Editar.
             if (GalnonorDoms.Items.Count > 0)
             {
                 btnEditarDominios.Visibility = Visibility.Visible;
-                btnGuardarDominios.Visibility = Visibility.Visible;
                 btnEliminarDominios.Visibility = Visibility.Visible;
             }
         }
