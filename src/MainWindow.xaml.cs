@@ -28,7 +28,6 @@ namespace Galnonor.Domain.ClientSetting
         /// </summary>
         private string pWebConfig = @"C:/inetpub/wwwroot/Web.config";
         private string pProducto = "SELECCIONE PRODUCTO";
-        private string pServidor = "";
         private ConfiguracionBusiness configuracion;
 
         private Style styleLabel;
@@ -561,9 +560,9 @@ namespace Galnonor.Domain.ClientSetting
         /// This runs on the worker thread. The label can only be changed through the Dispatcher, so
         /// hiding it is queued to the UI thread.
         /// </summary>
-        private void ProbarConexion(object conexion, DispatcherTimer contador)
+        private void ProbarConexion(Conexion conexion, DispatcherTimer contador)
         {
-            configuracion.ProbarConexion((Conexion)conexion);
+            configuracion.ProbarConexion(conexion);
             contador.Stop();
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate
             {//OCULTAR MENSAJE 
@@ -625,7 +624,6 @@ namespace Galnonor.Domain.ClientSetting
             {
                 tipo = 1;
             }
-            Conexion conexion = (Conexion)dataGridConexiones.SelectedItem;
             string cadenaConex = "";
             if (cbxMotorCadenaConex.Text == "SQL")
             {
@@ -658,9 +656,9 @@ namespace Galnonor.Domain.ClientSetting
         /// This runs on the worker thread, like ProbarConexion, so the label is hidden through the
         /// Dispatcher.
         /// </summary>
-        private void ProbarServicioKactus(object pruebaServicio, DispatcherTimer contador)
+        private void ProbarServicioKactus(PruebaServicio pruebaServicio, DispatcherTimer contador)
         {
-            configuracion.ProbarServicioKactus((PruebaServicio)pruebaServicio);
+            configuracion.ProbarServicioKactus(pruebaServicio);
             contador.Stop();
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate
             {//OCULTAR MENSAJE 

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.ServiceModel.Configuration;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -38,7 +37,6 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         /// unnamed, so it does not coordinate with other processes.
         /// </summary>
         private static Mutex mutex = new Mutex();
-        private MetaWeb resultado;
 
         #endregion "attributes"
 
@@ -60,14 +58,14 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         {
             T result = default(T);
 
-            string pLogexportar = FuncionesEstaticas.ObtenerContenido(pathXML);
+            string contenido = FuncionesEstaticas.ObtenerContenido(pathXML);
             try
             {
                 mutex.WaitOne();
                 if (!File.Exists(pathXML))
                     return default(T);
                 XmlSerializer deserializer = new XmlSerializer(typeof(T));
-                using (TextReader reader = new StringReader(pLogexportar))
+                using (TextReader reader = new StringReader(contenido))
                 {
                     result = (T)deserializer.Deserialize(reader);
                 }
@@ -98,8 +96,8 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 // replaced by the output of FijarContenido.
                 if (!pathXML.ToLower().Contains("web.config"))
                 {
-                    string log = FuncionesEstaticas.FijarContenido(pathXML);
-                    File.WriteAllText(pathXML, log);
+                    string contenido = FuncionesEstaticas.FijarContenido(pathXML);
+                    File.WriteAllText(pathXML, contenido);
                 }
             }
             finally
@@ -233,11 +231,10 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         /// </summary>
         public bool IsArchivoValido(string archivo)
         {
-            string tempSistem = FuncionesEstaticas.ObtenerContenido(archivo);
+            string contenido = FuncionesEstaticas.ObtenerContenido(archivo);
             try
             {
-                XDocument loadedData = new XDocument();
-                loadedData = XDocument.Parse(tempSistem);
+                XDocument.Parse(contenido);
                 return true;
             }
             catch (XmlException)
@@ -260,8 +257,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
         /// </summary>
         private System.Configuration.Configuration ObtenerLlavesWebConfig(string configPath)
         {
-            FileInfo fileP;
-            fileP = new FileInfo(configPath);
+            FileInfo fileP = new FileInfo(configPath);
             VirtualDirectoryMapping vdm = new VirtualDirectoryMapping(fileP.DirectoryName, true, fileP.Name);
             WebConfigurationFileMap wcfm = new WebConfigurationFileMap { VirtualDirectories = { { "/", vdm } } };
             return WebConfigurationManager.OpenMappedWebConfiguration(wcfm, "/");
@@ -283,9 +279,8 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 System.Configuration.Configuration configuration = ObtenerLlavesWebConfig(Path.GetTempPath() + Path.GetFileName(ruta.Trim()));
                 string[] keys = configuration != null && configuration.AppSettings != null && configuration.AppSettings.Settings != null && configuration.AppSettings.Settings.AllKeys != null ? configuration.AppSettings.Settings.AllKeys : null;
 
-                if ((object)gridResultadoBusquedaLlaves.Children != null && gridResultadoBusquedaLlaves.Children.Count > 0)
+                if (gridResultadoBusquedaLlaves.Children != null && gridResultadoBusquedaLlaves.Children.Count > 0)
                 {
-                    string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Resources\MetaWebConfig.xml");
                     List<MetaWeb> response = ObtenerNombreKey();
 
                     foreach (var item in gridResultadoBusquedaLlaves.Children)
@@ -298,7 +293,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                             MetaWeb resultado = response.FirstOrDefault(n => n.Caption == lbValor);
                             if (keys != null && keys.Length > 0)
                             {
-                                string key = keys.Where(x => x.Equals(resultado == null ? lbValor : resultado.Name, StringComparison.OrdinalIgnoreCase)).Select(x => x).FirstOrDefault();
+                                string key = keys.Where(x => x.Equals(resultado == null ? lbValor : resultado.Name, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                                 if (!string.IsNullOrEmpty(key))
                                 {
                                     foreach (var item2 in gridResultadoBusquedaLlaves.Children)
@@ -417,7 +412,7 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 pRutaConfigInicial.Text = string.Empty;
                 pRutaConexiones.Text = string.Empty;
                 pUrlKgnLogin.Text = string.Empty;
-                if ((object)gridResultadoBusquedaLlaves.Children != null && gridResultadoBusquedaLlaves.Children.Count > 0)
+                if (gridResultadoBusquedaLlaves.Children != null && gridResultadoBusquedaLlaves.Children.Count > 0)
                     gridResultadoBusquedaLlaves.Children.Clear();
                 gridResultadoBusquedaLlaves.RowDefinitions.Clear();
                 if (!IsValidoGenerarCampos(ruta, gridResultadoBusquedaLlaves, gridResultado))
@@ -471,7 +466,6 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                     int rowCount = keysCount / 2;
                     if (keysCount % 2 != 0)
                         rowCount++;
-                    RowDefinition row = new RowDefinition();
 
                     for (int index = 1; index <= rowCount; index++)
                     {
@@ -482,7 +476,6 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                     int columnCount = 1;
                     int rowS = 0;
 
-                    string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Resources\MetaWebConfig.xml");
                     List<MetaWeb> response = ObtenerNombreKey();
 
                     foreach (string item in configuration.AppSettings.Settings.AllKeys)
@@ -505,10 +498,10 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                         if (item.ToUpper() == "RUTAXMLCONFIGURACIONINICIAL")
                             pRutaConfigInicial.Text = configuration.AppSettings.Settings[item].Value;
 
-                        if (item.ToUpper().ToUpper().Contains("RUTAXMLCONEXIONES"))
+                        if (item.ToUpper().Contains("RUTAXMLCONEXIONES"))
                             pRutaConexiones.Text = configuration.AppSettings.Settings[item].Value;
 
-                        resultado = response.FirstOrDefault(n => n.Name == item);
+                        MetaWeb resultado = response.FirstOrDefault(n => n.Name == item);
                         // Only the first two parts of a dotted key make up the control name; for
                         // example, "a.b.c" becomes "ab". Two keys can therefore end up with the
                         // same control name, so each input keeps its key in its Tag.
@@ -759,7 +752,6 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             string tempSistem = Path.GetTempPath() + Path.GetFileName(pRuta.Trim());
             System.Configuration.Configuration configuration = ObtenerLlavesWebConfig(tempSistem);
             GalnonorConfigSection dominiosConfig = configuration.GetSection("Galnonor") as GalnonorConfigSection;
-            List<Dominios> response = new List<Dominios>();
             foreach (var item in dominiosConfig.Sistemas)
             {
                 ((SistemaElement)item).Domains.Remove(PDomain.Id);
