@@ -112,16 +112,24 @@ namespace Galnonor.Domain.ClientSetting
 
             // The product name is used directly as the resource key. A product with no bitmap
             // resource of that name gives null here, and GetHbitmap then throws.
-            System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject(pProducto);
+            MostrarLogo(pProducto);
+            if (argsPrincipales.TryGetValue("-WebConfig", out value))
+            {
+                pWebConfig = value;
+            }
+        }
+
+        /// <summary>
+        /// Shows the product's logo, the bitmap resource with the product's name.
+        /// </summary>
+        private void MostrarLogo(string producto)
+        {
+            System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject(producto);
             IntPtr hBitmap = bitMap.GetHbitmap();
             imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             // The source holds its own copy: the GDI handle and the bitmap are released here.
             DeleteObject(hBitmap);
             bitMap.Dispose();
-            if (argsPrincipales.TryGetValue("-WebConfig", out value))
-            {
-                pWebConfig = value;
-            }
         }
         private void btnObtenerLlaves_Click(object sender, RoutedEventArgs e)
         {
@@ -776,12 +784,7 @@ namespace Galnonor.Domain.ClientSetting
 
             // The bitmap is looked up by the item text, so every product in the combo box needs a
             // resource with the same name.
-            System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject(pProducto);
-            IntPtr hBitmap = bitMap.GetHbitmap();
-            imagen.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            // The source holds its own copy: the GDI handle and the bitmap are released here.
-            DeleteObject(hBitmap);
-            bitMap.Dispose();
+            MostrarLogo(pProducto);
            
         }
         #endregion
