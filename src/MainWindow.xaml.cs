@@ -632,17 +632,9 @@ namespace Galnonor.Domain.ClientSetting
             {
                 tipo = 1;
             }
-            string cadenaConex = "";
-            if (cbxMotorCadenaConex.Text == "SQL")
-            {
-                // The SQL Server string includes the initial catalog. The Oracle string below
-                // omits it, which is why isValidacionCamposGeneral never requires Initial Catalog.
-                cadenaConex = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = txtDataSourceCadenaConex.Text.Trim(), InitialCatalog = txtInitialCatalogCadenaConex.Text.Trim(), UserID = txtUserIdCadenaConex.Text.Trim(), Password = txtPasswordCadenaConex.Password.Trim() }.ConnectionString;
-            }
-            else
-            {
-                cadenaConex = new System.Data.OracleClient.OracleConnectionStringBuilder { DataSource = txtDataSourceCadenaConex.Text.Trim(), UserID = txtUserIdCadenaConex.Text.Trim(), Password = txtPasswordCadenaConex.Password.Trim() }.ConnectionString;
-            }
+            // Any engine other than SQL gets an Oracle string, which omits the initial catalog.
+            // That is why isValidacionCamposGeneral never requires Initial Catalog.
+            string cadenaConex = ConfiguracionBusiness.ArmarCadenaConexion(cbxMotorCadenaConex.Text != "SQL", txtDataSourceCadenaConex.Text.Trim(), txtInitialCatalogCadenaConex.Text.Trim(), txtUserIdCadenaConex.Text.Trim(), txtPasswordCadenaConex.Password.Trim());
             PruebaServicio pruebaServicio = new PruebaServicio
             {
                 Url = txtUrlServicio.Text.Trim(),

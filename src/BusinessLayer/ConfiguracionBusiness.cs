@@ -873,10 +873,10 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
                 Comun kactusComun = new Comun();
                 password = kactusComun.DesempaquetarClaveProgramasKactus(conexion.Password, true, conexion.DriverId == "System.Data.SqlClient" ? "SQL" : "ORA");
             }
-            
+            cs = ArmarCadenaConexion(isOracle, conexion.Server, conexion.DataBase, conexion.Usuario, password);
+
             if (!isOracle)
             {
-                cs = new SqlConnectionStringBuilder { DataSource = conexion.Server, InitialCatalog = conexion.DataBase, UserID = conexion.Usuario, Password = password }.ConnectionString;
                 SqlConnection cnn = new SqlConnection(cs);
                 try
                 {
@@ -896,9 +896,6 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             }
             if (isOracle)
             {
-                // Oracle connections have no catalog; the server value is used as the data source
-                // by itself.
-                cs = new OracleConnectionStringBuilder { DataSource = conexion.Server, UserID = conexion.Usuario, Password = password }.ConnectionString;
                 OracleConnection cnn = new OracleConnection(cs);
                 try
                 {
@@ -922,6 +919,17 @@ namespace Galnonor.Domain.ClientSetting.BusinessLayer
             // first. It is set only when the connection above opened.
             if (isConectado && conexion.Alias.ToLower() == "extendido")
                 FuncionesEstaticas.ENCRIPTA = this.IsEncriptaContrasena(cs, provider) ? "S" : "N";
+        }
+
+        /// <summary>
+        /// Oracle connections have no catalog; the server value is used as the data source by
+        /// itself. SQL Server strings carry the database as the initial catalog.
+        /// </summary>
+        public static string ArmarCadenaConexion(bool isOracle, string servidor, string baseDatos, string usuario, string password)
+        {
+            if (isOracle)
+                return new OracleConnectionStringBuilder { DataSource = servidor, UserID = usuario, Password = password }.ConnectionString;
+            return new SqlConnectionStringBuilder { DataSource = servidor, InitialCatalog = baseDatos, UserID = usuario, Password = password }.ConnectionString;
         }
 
         private bool IsEncriptaContrasena(string cadenaConexion, string provider)
